@@ -29,7 +29,7 @@ public class Meteor : MonoBehaviour
     void Update()
     {
         transform.Rotate(randx * Time.deltaTime, randy * Time.deltaTime, randz * Time.deltaTime);
-        transform.Translate(0,0,speed * -1 * Time.deltaTime);
+        transform.Translate(0,0,speed * -1 * Time.deltaTime, Space.World);
 
         // Meteors start at z 150 and move toward negative z; past -15 they are behind the ship and
         // removed.

@@ -79,7 +79,7 @@ public class Object
         Engine.scene.Add(new GameObject(from.name, from.components.Skip(1).Select(c => (Component)c.MemberwiseClone()).ToArray())
         {
             tag = from.tag,
-            transform = { position = position, rotation = rotation, localScale = from.transform.localScale },
+            transform = { position = position, rotation = rotation },
         });
     }
 
@@ -117,13 +117,15 @@ public class MonoBehaviour : Component
 {
 }
 
+public enum Space { World }
+
 // Moves and turns are in world space.
 public class Transform : Component
 {
     public Vector3 position, localScale = new Vector3(1, 1, 1);
     public Quaternion rotation;
     public void Rotate(float x, float y, float z) => rotation.eulerAngles += new Vector3(x, y, z);
-    public void Translate(float x, float y, float z) => position += new Vector3(x, y, z);
+    public void Translate(float x, float y, float z, Space relativeTo = Space.World) => position += new Vector3(x, y, z);
 }
 
 public class RectTransform : Transform
