@@ -47,11 +47,9 @@ public class Global : MonoBehaviour
             timer -= Time.deltaTime;
             if (timer < 0)
             {
-                var col = flash.color;
-
                 // Color channels are normally 0 to 1, so 105 and 255 saturate; this sets the flash
                 // fully green and opaque.
-                if (!col.Equals(new Vector4(0, 105, 0, 255)))
+                if (!flash.color.Equals(new Vector4(0, 105, 0, 255)))
                 {
                     flash.color = new Vector4(0, 105, 0, 255);
                 }
