@@ -34,7 +34,7 @@ public class Global : MonoBehaviour
         {
             // Random.Range with int arguments excludes 20, so rando is 0 to 19 and only 19 spawns:
             // about one frame in twenty.
-            var rando = Mathf.RoundToInt(Random.Range(0, 20));
+            var rando = Random.Range(0, 20);
             
             if (rando >= 19)
             {

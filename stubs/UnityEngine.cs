@@ -41,7 +41,6 @@ public record struct Quaternion(Vector3 eulerAngles)
 
 public static class Mathf
 {
-    public static int RoundToInt(float f) => (int)Math.Round(f);
     public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 }
 
